@@ -1,0 +1,24 @@
+using UnityEngine;
+using System;
+
+namespace Assets.SimpleAndroidNotifications
+{
+    /// <summary>
+    /// Settings for one notification; Sound, Vibrate and Light start true, so fields left unset
+    /// keep them on.
+    /// </summary>
+    public class NotificationParams
+    {
+        public int Id;
+        public TimeSpan Delay;
+        public string Title;
+        public string Message; 
+        public string Ticker;
+        public NotificationIcon SmallIcon;
+        public Color SmallIconColor;
+        public string LargeIcon;
+        public bool Sound = true;
+        public bool Vibrate = true;
+        public bool Light = true;
+    } 
+}
