@@ -104,7 +104,8 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    public class InterstitialAd
+    /// <summary>What an interstitial and a rewarded video share: a load, and the events of a showing.</summary>
+    public abstract class FullScreenAd
     {
         private bool loaded;
 
@@ -113,12 +114,12 @@ namespace GoogleMobileAds.Api
         public event EventHandler<EventArgs> OnAdOpening;
         public event EventHandler<EventArgs> OnAdClosed;
 
-        public InterstitialAd(string adUnitId)
+        protected FullScreenAd()
         {
             OnAdLoaded += (sender, args) => loaded = true;
         }
 
-        public void LoadAd(AdRequest request)
+        protected void Load()
         {
             MobileAds.Fill(this, OnAdLoaded, OnAdFailedToLoad);
         }
@@ -128,12 +129,14 @@ namespace GoogleMobileAds.Api
             return loaded;
         }
 
-        public void Show()
+        /// <summary>Opens the ad, runs what happens while it is open, then closes it.</summary>
+        protected void Show(string report, Action whileOpen)
         {
             loaded = false;
-            Engine.Report("interstitial shown");
+            Engine.Report(report);
             if (OnAdOpening != null)
                 OnAdOpening(this, EventArgs.Empty);
+            whileOpen();
             if (OnAdClosed != null)
                 OnAdClosed(this, EventArgs.Empty);
         }
@@ -144,21 +147,27 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    /// <summary>One per run of the engine, as the SDK keeps one per app.</summary>
-    public class RewardBasedVideoAd
+    public class InterstitialAd : FullScreenAd
     {
-        private bool loaded;
-
-        public event EventHandler<EventArgs> OnAdLoaded;
-        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-        public event EventHandler<EventArgs> OnAdOpening;
-        public event EventHandler<Reward> OnAdRewarded;
-        public event EventHandler<EventArgs> OnAdClosed;
-
-        public RewardBasedVideoAd()
+        public InterstitialAd(string adUnitId)
         {
-            OnAdLoaded += (sender, args) => loaded = true;
         }
+
+        public void LoadAd(AdRequest request)
+        {
+            Load();
+        }
+
+        public void Show()
+        {
+            Show("interstitial shown", () => { });
+        }
+    }
+
+    /// <summary>One per run of the engine, as the SDK keeps one per app.</summary>
+    public class RewardBasedVideoAd : FullScreenAd
+    {
+        public event EventHandler<Reward> OnAdRewarded;
 
         public static RewardBasedVideoAd Instance
         {
@@ -167,25 +176,16 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            MobileAds.Fill(this, OnAdLoaded, OnAdFailedToLoad);
-        }
-
-        public bool IsLoaded()
-        {
-            return loaded;
+            Load();
         }
 
         public void Show()
         {
-            loaded = false;
-            Reward reward = new Reward { Type = "continue", Amount = 1 };
-            Engine.Report("rewarded video shown");
-            if (OnAdOpening != null)
-                OnAdOpening(this, EventArgs.Empty);
-            if (OnAdRewarded != null)
-                OnAdRewarded(this, reward);
-            if (OnAdClosed != null)
-                OnAdClosed(this, EventArgs.Empty);
+            Show("rewarded video shown", () =>
+            {
+                if (OnAdRewarded != null)
+                    OnAdRewarded(this, new Reward { Type = "continue", Amount = 1 });
+            });
         }
     }
 }
