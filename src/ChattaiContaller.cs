@@ -298,11 +298,6 @@ public class ChattaiContaller : MonoBehaviour
                 Last_card_Name = Random_cards[Index].name;
                 Last_card_Index = Index;
             }
-            // These assignments run after every branch. After a match, Last_card_Name is set again
-            // to the matched card's name, so the next tap is compared against that name rather
-            // than starting fresh.
-            Last_card_Name = Random_cards[Index].name;
-            Last_card_Index = Index;
         }
     }
     IEnumerator wait_for_card_deactive(int Index, int last)
