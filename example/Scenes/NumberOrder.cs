@@ -3,8 +3,35 @@ using UnityEngine.UI;
 
 public static partial class Scenes
 {
+    /// <summary>Build 11: IncrementOrder, a 4x4 matrix of tiles labelled 01 to 16.</summary>
     static void NumberOrder()
     {
-        GameUi.Create("NumberOrder", "");
+        GameUi ui = GameUi.Create("NumberOrder", "Tap the numbers in increasing or decreasing order, as the words ask, before the time runs out.");
+        IncrementOrder game = ui.controller.AddComponent<IncrementOrder>();
+        game.HighscoreText = ui.highscore;
+        game.firstAnimator = ui.firstAnimator;
+        game.bar = ui.bar;
+        game.Gameover_DilogBox = ui.gameOver;
+        game.pause_DilogBox = ui.pause;
+        game.HowToPlay = ui.howToPlay;
+        game.GO_HS = ui.goHighscore;
+        game.GO_S = ui.goScore;
+        game.Level_Comleted = ui.levelCompleted;
+        game.Level_Uncompleted = ui.levelUncompleted;
+        game.Right_Selection = ui.right;
+
+        game.statementText = Build.Text("Statement", ui.game, "");
+        game.LevelNoCircle = Build.Node("LevelCircle", ui.game, active: false);
+        Build.Animator(game.LevelNoCircle, "level circle");
+        Build.Text("Number", game.LevelNoCircle, "");
+        game.matrix = Build.Node("Matrix", ui.game, active: false);
+        Build.Animator(game.matrix, "matrixanim");
+        GameObject tiles = Build.Node("Tiles", game.matrix);
+        for (int i = 0; i < 16; i++)
+        {
+            GameObject tile = Build.Image(i + "", tiles, Build.Sprite("tile"), -225 + 150 * (i % 4), 225 - 150 * (i / 4), 140, 140).gameObject;
+            tile.AddComponent<Button>();
+            Build.Text("Label", tile, "");
+        }
     }
 }
