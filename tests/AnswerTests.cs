@@ -1,6 +1,4 @@
 using System;
-using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class AnswerTests
@@ -15,42 +13,8 @@ public class AnswerTests
     }
 
     [Fact]
-    public void AnswerScoresTheRightResultAndLosesALifeToAWrongOneOrATimeout()
+    public void AnswerScoresTheRightResultAndLosesALifeToAWrongOneOrTenSecondsOut()
     {
-        Player.Open(4);
-        AnswerContraller game = Host.Find<AnswerContraller>();
-        Assert.Contains("HowToPlay: [open]", Player.Do("PlayBtn"));
-        string screen = Player.Do("PlayBtn");
-        Assert.DoesNotContain("HowToPlay", screen);
-        Assert.Contains("Answer: \"?\"", screen);
-
-        screen = Player.Do("OnClickAnswer " + RightKey(game));
-        Assert.Contains("Score: \"1\"", screen);
-        Assert.Contains("Right: <tick>", screen);
-        Assert.Equal(1, PlayerPrefs.GetInt("an_hs"));
-        screen = Player.Do("OnClickAnswer " + (RightKey(game) + 1) % 4);
-        Assert.Contains("Wrong: <cross>", screen);
-        Assert.Contains("Life3: <heart> (life lost)", screen);
-        Assert.Contains("Life2: <heart>\n", screen);
-
-        Assert.Contains("Pause: [open]", Player.Do("escape"));
-        Assert.Contains("Life2: <heart>\n", Player.Do("wait 11"));
-        Assert.DoesNotContain("Pause", Player.Do("play"));
-
-        Assert.Contains("Life2: <heart>\n", Player.Do("wait 9.9"));
-        Assert.Contains("Life2: <heart> (life lost)", Player.Do("wait 0.2"));
-        screen = Player.Do("OnClickAnswer " + (RightKey(game) + 1) % 4, "Skip");
-        Assert.Contains("Life1: <heart> (life lost)", screen);
-        Assert.Contains("Best: \"Score : 1\"\n      Yours: \"Score : 1\"", screen);
-        float fill = game.bar.fillAmount;
-        Player.Do("wait 11");
-        Assert.Equal(fill, game.bar.fillAmount);
-
-        screen = Player.Do("Retry");
-        Assert.DoesNotContain("GameOverDialog", screen);
-        Assert.DoesNotContain("life lost", screen);
-        Assert.Contains("Score: \"0\"", screen);
-        Player.Do("backBtn", "wait 1");
-        Assert.Equal("Home", SceneManager.GetActiveScene().name);
+        ThreeLives.Play(4, "an_hs", 10, right => "OnClickAnswer " + (RightKey(Host.Find<AnswerContraller>()) + (right ? 0 : 1)) % 4);
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class ColourTests
@@ -15,42 +14,8 @@ public class ColourTests
     }
 
     [Fact]
-    public void ColourScoresRightBottlesCostsLivesForWrongOnesAndEndsOnTheLastLifeOrTheMinute()
+    public void ColourScoresTheNamedBottleCostsLivesForOthersAndEndsOnTheLastLifeOrTheMinute()
     {
-        Player.Open(2);
-        colorContrsller game = Host.Find<colorContrsller>();
-        Assert.Contains("HowToPlay: [open]", Player.Do("PlayBtn"));
-        Assert.DoesNotContain("HowToPlay", Player.Do("PlayBtn"));
-
-        string screen = Player.Do("onClickBtn " + RightBottle(game));
-        Assert.Contains("Score: \"1\"", screen);
-        Assert.Equal(1, PlayerPrefs.GetInt("co_hs"));
-        screen = Player.Do("onClickBtn " + (RightBottle(game) + 1) % 4);
-        Assert.Contains("Life3: <heart> (life lost)", screen);
-        Assert.Contains("Life2: <heart>\n", screen);
-
-        Assert.Contains("Pause: [open]", Player.Do("escape"));
-        float fill = game.bar.fillAmount;
-        Player.Do("wait 2");
-        Assert.Equal(fill, game.bar.fillAmount);
-        Assert.DoesNotContain("Pause", Player.Do("play"));
-
-        Assert.DoesNotContain("GameOverDialog", Player.Do("wait 58"));
-        screen = Player.Do("wait 2", "Skip");
-        Assert.Contains("Best: \"Score : 1\"\n      Yours: \"Score : 1\"", screen);
-
-        screen = Player.Do("Retry");
-        Assert.DoesNotContain("GameOverDialog", screen);
-        Assert.DoesNotContain("life lost", screen);
-        Assert.Contains("Score: \"0\"", screen);
-        for (int life = 3; life > 0; life--)
-        {
-            Assert.DoesNotContain("GameOverDialog", screen);
-            screen = Player.Do("onClickBtn " + (RightBottle(game) + 1) % 4, "wait 1");
-        }
-        Assert.Contains("GameOverDialog: [open]", screen);
-
-        Player.Do("backBtn", "wait 1");
-        Assert.Equal("Home", SceneManager.GetActiveScene().name);
+        ThreeLives.Play(2, "co_hs", 0, right => "onClickBtn " + (RightBottle(Host.Find<colorContrsller>()) + (right ? 0 : 1)) % 4);
     }
 }

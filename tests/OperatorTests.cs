@@ -1,6 +1,4 @@
 using System;
-using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class OperatorTests
@@ -13,42 +11,8 @@ public class OperatorTests
     }
 
     [Fact]
-    public void OperatorScoresTheRightOperatorAndLosesALifeToAWrongOneOrATimeout()
+    public void OperatorScoresTheHiddenOperatorAndLosesALifeToAWrongOneOrFiveSecondsOut()
     {
-        Player.Open(3);
-        OperatorContraller game = Host.Find<OperatorContraller>();
-        Assert.Contains("HowToPlay: [open]", Player.Do("PlayBtn"));
-        string screen = Player.Do("PlayBtn");
-        Assert.DoesNotContain("HowToPlay", screen);
-        Assert.Contains("Operator: \"?\"", screen);
-
-        screen = Player.Do("OnClickOperator " + RightKey(game));
-        Assert.Contains("Score: \"1\"", screen);
-        Assert.Contains("Right: <tick>", screen);
-        Assert.Equal(1, PlayerPrefs.GetInt("op_hs"));
-        screen = Player.Do("OnClickOperator " + (RightKey(game) + 1) % 4);
-        Assert.Contains("Wrong: <cross>", screen);
-        Assert.Contains("Life3: <heart> (life lost)", screen);
-        Assert.Contains("Life2: <heart>\n", screen);
-
-        Assert.Contains("Pause: [open]", Player.Do("escape"));
-        Assert.Contains("Life2: <heart>\n", Player.Do("wait 6"));
-        Assert.DoesNotContain("Pause", Player.Do("play"));
-
-        Assert.Contains("Life2: <heart>\n", Player.Do("wait 4.9"));
-        Assert.Contains("Life2: <heart> (life lost)", Player.Do("wait 0.2"));
-        screen = Player.Do("OnClickOperator " + (RightKey(game) + 1) % 4, "Skip");
-        Assert.Contains("Life1: <heart> (life lost)", screen);
-        Assert.Contains("Best: \"Score : 1\"\n      Yours: \"Score : 1\"", screen);
-        float fill = game.bar.fillAmount;
-        Player.Do("wait 6");
-        Assert.Equal(fill, game.bar.fillAmount);
-
-        screen = Player.Do("Retry");
-        Assert.DoesNotContain("GameOverDialog", screen);
-        Assert.DoesNotContain("life lost", screen);
-        Assert.Contains("Score: \"0\"", screen);
-        Player.Do("backBtn", "wait 1");
-        Assert.Equal("Home", SceneManager.GetActiveScene().name);
+        ThreeLives.Play(3, "op_hs", 5, right => "OnClickOperator " + (RightKey(Host.Find<OperatorContraller>()) + (right ? 0 : 1)) % 4);
     }
 }
