@@ -37,7 +37,7 @@ public static class ThreeLives
 
         if (problemSeconds > 0)
         {
-            Assert.Contains("Life2: <heart>\n", Player.Do("wait " + (problemSeconds - 0.1f)));
+            Assert.Contains("Life2: <heart>\n", Player.Do(FormattableString.Invariant($"wait {problemSeconds - 0.1f}")));
             Assert.Contains("Life2: <heart> (life lost)", Player.Do("wait 0.2"));
             screen = Player.Do(answer(false));
             Assert.Contains("Life1: <heart> (life lost)", screen);
