@@ -290,12 +290,9 @@ public class BrainShift : MonoBehaviour
             // Clicks are blocked for 0.3 seconds so one tap cannot score twice on the same pair.
             clickable = false;
             StartCoroutine(waitforclick());
-            // A correct answer plays the clip in Wrong_Selection and a wrong one plays
-            // Right_Selection. The field names and the outcomes are swapped, so the inspector
-            // assignments must match this.
             if (answer == index)
             {
-                gameObject.GetComponent<AudioSource>().clip = Wrong_Selection;
+                gameObject.GetComponent<AudioSource>().clip = Right_Selection;
                 gameObject.GetComponent<AudioSource>().Play();
                 score = score + 1;
                 if (score > highscore)
@@ -316,7 +313,7 @@ public class BrainShift : MonoBehaviour
             }
             else
             {
-                gameObject.GetComponent<AudioSource>().clip = Right_Selection;
+                gameObject.GetComponent<AudioSource>().clip = Wrong_Selection;
                 gameObject.GetComponent<AudioSource>().Play();
                 falseCounter = falseCounter + 1;
                 if (falseCounter >= 2)
