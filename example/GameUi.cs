@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -65,5 +67,25 @@ public class GameUi
         ui.controller = Build.Node("Controller", ui.game);
         ui.controller.AddComponent<AudioSource>();
         return ui;
+    }
+
+    /// <summary>Adds the game's controller and sets each of its fields that names a shared part, as the
+    /// scene file sets serialized fields by name.</summary>
+    public T Controller<T>() where T : MonoBehaviour, new()
+    {
+        Dictionary<string, object> parts = new Dictionary<string, object>
+        {
+            { "HighscoreText", highscore }, { "firstAnimator", firstAnimator }, { "Score", score }, { "scoreText", score },
+            { "live", lives }, { "bar", bar }, { "GameOver_Dilogbox", gameOver }, { "Gameover_DilogBox", gameOver },
+            { "pause_DilogBox", pause }, { "HowToPlay", howToPlay }, { "GO_HS", goHighscore }, { "GO_S", goScore },
+            { "Level_Comleted", levelCompleted }, { "Level_Uncompleted", levelUncompleted },
+            { "Right_Selection", right }, { "Wrong_Selection", wrong }
+        };
+        T game = controller.AddComponent<T>();
+        object part;
+        foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+            if (parts.TryGetValue(field.Name, out part))
+                field.SetValue(game, part);
+        return game;
     }
 }

@@ -7,21 +7,7 @@ public static partial class Scenes
     static void Answer()
     {
         GameUi ui = GameUi.Create("Answer", "Pick the result of the problem among the four before the bar fills.");
-        AnswerContraller game = ui.controller.AddComponent<AnswerContraller>();
-        game.HighscoreText = ui.highscore;
-        game.firstAnimator = ui.firstAnimator;
-        game.Score = ui.score;
-        game.live = ui.lives;
-        game.bar = ui.bar;
-        game.GameOver_Dilogbox = ui.gameOver;
-        game.pause_DilogBox = ui.pause;
-        game.HowToPlay = ui.howToPlay;
-        game.GO_HS = ui.goHighscore;
-        game.GO_S = ui.goScore;
-        game.Level_Comleted = ui.levelCompleted;
-        game.Level_Uncompleted = ui.levelUncompleted;
-        game.Right_Selection = ui.right;
-        game.Wrong_Selection = ui.wrong;
+        AnswerContraller game = ui.Controller<AnswerContraller>();
 
         GameObject problem = Build.Node("Problem", ui.game, 0, 100);
         game.problem = Build.Animator(problem);

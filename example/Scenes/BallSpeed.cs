@@ -8,17 +8,7 @@ public static partial class Scenes
     static void BallSpeed()
     {
         GameUi ui = GameUi.Create("BallSpeed", "Stop the ball: it scores the number it last passed. Five attempts.");
-        BallSpeedContraller game = ui.controller.AddComponent<BallSpeedContraller>();
-        game.HighscoreText = ui.highscore;
-        game.firstAnimator = ui.firstAnimator;
-        game.Score = ui.score;
-        game.GameOver_Dilogbox = ui.gameOver;
-        game.pause_DilogBox = ui.pause;
-        game.HowToPlay = ui.howToPlay;
-        game.GO_HS = ui.goHighscore;
-        game.GO_S = ui.goScore;
-        game.Level_Comleted = ui.levelCompleted;
-        game.Right_Selection = ui.right;
+        BallSpeedContraller game = ui.Controller<BallSpeedContraller>();
 
         game.upper = (RectTransform)Build.Node("Upper", ui.game, 0, 450).transform;
         game.bottom = (RectTransform)Build.Node("Bottom", ui.game, 0, -450).transform;

@@ -7,20 +7,7 @@ public static partial class Scenes
     static void BrainShift()
     {
         GameUi ui = GameUi.Create("BrainShift", "A pair shows in one box: answer the statement above that box, yes or no.");
-        BrainShift game = ui.controller.AddComponent<BrainShift>();
-        game.HighscoreText = ui.highscore;
-        game.firstAnimator = ui.firstAnimator;
-        game.scoreText = ui.score;
-        game.bar = ui.bar;
-        game.Gameover_DilogBox = ui.gameOver;
-        game.pause_DilogBox = ui.pause;
-        game.HowToPlay = ui.howToPlay;
-        game.GO_HS = ui.goHighscore;
-        game.GO_S = ui.goScore;
-        game.Level_Comleted = ui.levelCompleted;
-        game.Level_Uncompleted = ui.levelUncompleted;
-        game.Right_Selection = ui.right;
-        game.Wrong_Selection = ui.wrong;
+        BrainShift game = ui.Controller<BrainShift>();
 
         game.statement = new Text[2];
         game.texts = new Text[2];

@@ -7,18 +7,7 @@ public static partial class Scenes
     static void Cards()
     {
         GameUi ui = GameUi.Create("Cards", "Remember the cards before they turn, then tap the pairs before the time runs out.");
-        ChattaiContaller game = ui.controller.AddComponent<ChattaiContaller>();
-        game.HighscoreText = ui.highscore;
-        game.firstAnimator = ui.firstAnimator;
-        game.bar = ui.bar;
-        game.Gameover_DilogBox = ui.gameOver;
-        game.pause_DilogBox = ui.pause;
-        game.HowToPlay = ui.howToPlay;
-        game.GO_HS = ui.goHighscore;
-        game.GO_S = ui.goScore;
-        game.Level_Comleted = ui.levelCompleted;
-        game.Level_Uncompleted = ui.levelUncompleted;
-        game.Right_Selection = ui.right;
+        ChattaiContaller game = ui.Controller<ChattaiContaller>();
         foreach (GameObject life in ui.lives)
             life.SetActive(false);
 

@@ -7,21 +7,7 @@ public static partial class Scenes
     static void Colour()
     {
         GameUi ui = GameUi.Create("Colour", "Tap the bottle of the colour the words name, whatever colour the words are.");
-        colorContrsller game = ui.controller.AddComponent<colorContrsller>();
-        game.HighscoreText = ui.highscore;
-        game.firstAnimator = ui.firstAnimator;
-        game.Score = ui.score;
-        game.live = ui.lives;
-        game.bar = ui.bar;
-        game.GameOver_Dilogbox = ui.gameOver;
-        game.pause_DilogBox = ui.pause;
-        game.HowToPlay = ui.howToPlay;
-        game.GO_HS = ui.goHighscore;
-        game.GO_S = ui.goScore;
-        game.Level_Comleted = ui.levelCompleted;
-        game.Level_Uncompleted = ui.levelUncompleted;
-        game.Right_Selection = ui.right;
-        game.Wrong_Selection = ui.wrong;
+        colorContrsller game = ui.Controller<colorContrsller>();
 
         game.statement = Build.Text("Statement", ui.game, "");
         game.makelevel = Build.Animator(game.statement.gameObject);

@@ -7,18 +7,7 @@ public static partial class Scenes
     static void ColourOrder()
     {
         GameUi ui = GameUi.Create("ColourOrder", "Tap the colours from light to dark, or from dark to light, as the words ask, before the time runs out.");
-        incrementcolor game = ui.controller.AddComponent<incrementcolor>();
-        game.HighscoreText = ui.highscore;
-        game.firstAnimator = ui.firstAnimator;
-        game.bar = ui.bar;
-        game.Gameover_DilogBox = ui.gameOver;
-        game.pause_DilogBox = ui.pause;
-        game.HowToPlay = ui.howToPlay;
-        game.GO_HS = ui.goHighscore;
-        game.GO_S = ui.goScore;
-        game.Level_Comleted = ui.levelCompleted;
-        game.Level_Uncompleted = ui.levelUncompleted;
-        game.Right_Selection = ui.right;
+        incrementcolor game = ui.Controller<incrementcolor>();
 
         game.statementText = Build.Text("Statement", ui.game, "");
         game.LevelNoCircle = Build.Node("LevelCircle", ui.game, active: false);

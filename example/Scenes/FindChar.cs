@@ -7,18 +7,7 @@ public static partial class Scenes
     static void FindChar()
     {
         GameUi ui = GameUi.Create("FindChar", "Tap every 9 hidden among the 6s before the time runs out.");
-        MMContraler game = ui.controller.AddComponent<MMContraler>();
-        game.HighscoreText = ui.highscore;
-        game.firstAnimator = ui.firstAnimator;
-        game.bar = ui.bar;
-        game.Gameover_DilogBox = ui.gameOver;
-        game.pause_DilogBox = ui.pause;
-        game.HowToPlay = ui.howToPlay;
-        game.GO_HS = ui.goHighscore;
-        game.GO_S = ui.goScore;
-        game.Level_Comleted = ui.levelCompleted;
-        game.Level_Uncompleted = ui.levelUncompleted;
-        game.Right_Selection = ui.right;
+        MMContraler game = ui.Controller<MMContraler>();
         foreach (GameObject life in ui.lives)
             life.SetActive(false);
 

@@ -7,20 +7,7 @@ public static partial class Scenes
     static void MemoryMatch()
     {
         GameUi ui = GameUi.Create("MemoryMatch", "Say whether the shape, the colour, both or neither changed from the image before.");
-        memoryMatch game = ui.controller.AddComponent<memoryMatch>();
-        game.HighscoreText = ui.highscore;
-        game.firstAnimator = ui.firstAnimator;
-        game.scoreText = ui.score;
-        game.bar = ui.bar;
-        game.Gameover_DilogBox = ui.gameOver;
-        game.pause_DilogBox = ui.pause;
-        game.HowToPlay = ui.howToPlay;
-        game.GO_HS = ui.goHighscore;
-        game.GO_S = ui.goScore;
-        game.Level_Comleted = ui.levelCompleted;
-        game.Level_Uncompleted = ui.levelUncompleted;
-        game.Right_Selection = ui.right;
-        game.Wrong_Selection = ui.wrong;
+        memoryMatch game = ui.Controller<memoryMatch>();
 
         game.parantobject = Build.Node("Images", ui.game);
         game.positions = new float[] { 0 };

@@ -7,18 +7,7 @@ public static partial class Scenes
     static void NumberOrder()
     {
         GameUi ui = GameUi.Create("NumberOrder", "Tap the numbers in increasing or decreasing order, as the words ask, before the time runs out.");
-        IncrementOrder game = ui.controller.AddComponent<IncrementOrder>();
-        game.HighscoreText = ui.highscore;
-        game.firstAnimator = ui.firstAnimator;
-        game.bar = ui.bar;
-        game.Gameover_DilogBox = ui.gameOver;
-        game.pause_DilogBox = ui.pause;
-        game.HowToPlay = ui.howToPlay;
-        game.GO_HS = ui.goHighscore;
-        game.GO_S = ui.goScore;
-        game.Level_Comleted = ui.levelCompleted;
-        game.Level_Uncompleted = ui.levelUncompleted;
-        game.Right_Selection = ui.right;
+        IncrementOrder game = ui.Controller<IncrementOrder>();
 
         game.statementText = Build.Text("Statement", ui.game, "");
         game.LevelNoCircle = Build.Node("LevelCircle", ui.game, active: false);

@@ -7,21 +7,7 @@ public static partial class Scenes
     static void Operator()
     {
         GameUi ui = GameUi.Create("Operator", "Pick the operator that makes the problem true before the bar fills.");
-        OperatorContraller game = ui.controller.AddComponent<OperatorContraller>();
-        game.HighscoreText = ui.highscore;
-        game.firstAnimator = ui.firstAnimator;
-        game.Score = ui.score;
-        game.live = ui.lives;
-        game.bar = ui.bar;
-        game.GameOver_Dilogbox = ui.gameOver;
-        game.pause_DilogBox = ui.pause;
-        game.HowToPlay = ui.howToPlay;
-        game.GO_HS = ui.goHighscore;
-        game.GO_S = ui.goScore;
-        game.Level_Comleted = ui.levelCompleted;
-        game.Level_Uncompleted = ui.levelUncompleted;
-        game.Right_Selection = ui.right;
-        game.Wrong_Selection = ui.wrong;
+        OperatorContraller game = ui.Controller<OperatorContraller>();
 
         GameObject problem = Build.Node("Problem", ui.game, 0, 100);
         game.problem = Build.Animator(problem);

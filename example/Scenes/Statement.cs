@@ -7,21 +7,7 @@ public static partial class Scenes
     static void Statement()
     {
         GameUi ui = GameUi.Create("Statement", "Say whether the statement about the shape is true or false.");
-        statementContraller game = ui.controller.AddComponent<statementContraller>();
-        game.HighscoreText = ui.highscore;
-        game.firstAnimator = ui.firstAnimator;
-        game.Score = ui.score;
-        game.live = ui.lives;
-        game.bar = ui.bar;
-        game.GameOver_Dilogbox = ui.gameOver;
-        game.pause_DilogBox = ui.pause;
-        game.HowToPlay = ui.howToPlay;
-        game.GO_HS = ui.goHighscore;
-        game.GO_S = ui.goScore;
-        game.Level_Comleted = ui.levelCompleted;
-        game.Level_Uncompleted = ui.levelUncompleted;
-        game.Right_Selection = ui.right;
-        game.Wrong_Selection = ui.wrong;
+        statementContraller game = ui.Controller<statementContraller>();
 
         GameObject shape = Build.Node("Shape", ui.game, 0, 100, 200, 200);
         game.imageAnimator = Build.Animator(shape);
