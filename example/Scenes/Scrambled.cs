@@ -3,8 +3,35 @@ using UnityEngine.UI;
 
 public static partial class Scenes
 {
+    /// <summary>Build 6: scrambledController, a word and four buttons of anagrams.</summary>
     static void Scrambled()
     {
-        GameUi.Create("Scrambled", "");
+        GameUi ui = GameUi.Create("Scrambled", "One button holds the word with its letters mixed up; the others hold other letters. Tap the true one.");
+        scrambledController game = ui.controller.AddComponent<scrambledController>();
+        game.HighscoreText = ui.highscore;
+        game.firstAnimator = ui.firstAnimator;
+        game.Score = ui.score;
+        game.live = ui.lives;
+        game.bar = ui.bar;
+        game.GameOver_Dilogbox = ui.gameOver;
+        game.pause_DilogBox = ui.pause;
+        game.HowToPlay = ui.howToPlay;
+        game.GO_HS = ui.goHighscore;
+        game.GO_S = ui.goScore;
+        game.Level_Comleted = ui.levelCompleted;
+        game.Level_Uncompleted = ui.levelUncompleted;
+        game.Right_Selection = ui.right;
+        game.Wrong_Selection = ui.wrong;
+
+        game.Questiontext = Build.Text("Word", ui.game, "");
+        game.trueValiImage = Build.Text("Verdict", ui.game, "");
+        game.statement = Build.Animator(game.trueValiImage.gameObject);
+        game.spellings = new[] { "planet", "garden", "winter", "bridge", "silver", "castle", "orange", "pencil" };
+        game.buttons = new Button[4];
+        for (int i = 0; i < game.buttons.Length; i++)
+        {
+            game.buttons[i] = Build.Image("Button" + i, ui.game, Build.Sprite("button"), -150 + 100 * i, -200).gameObject.AddComponent<Button>();
+            Build.Text("Label", game.buttons[i].gameObject, "");
+        }
     }
 }
