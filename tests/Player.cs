@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -30,7 +29,9 @@ public static class Player
     /// <summary>Plays the lines and returns the screen after the last; a script's exception fails the test.</summary>
     public static string Do(params string[] lines)
     {
-        string screen = lines.Select(Host.Do).LastOrDefault();
+        string screen = null;
+        foreach (string line in lines)
+            screen = Host.Do(line);
         Assert.Empty(Engine.errors);
         return screen;
     }
