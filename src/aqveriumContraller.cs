@@ -365,6 +365,9 @@ public class aqveriumContraller : MonoBehaviour
         Score.text = ScoreCount.ToString();
         CheckGameOver();
         GameOver_Dilogbox.SetActive(false);
+        // A level still pending from the last answer, or water still moving, would fight the new one.
+        StopAllCoroutines();
+        manage_ok_click = false;
         makelevel();
     }
 
