@@ -178,8 +178,12 @@ public class DoNotTouchContraller : MonoBehaviour
     IEnumerator wait()
     {
         yield return new WaitForSeconds(1f);
-        // This point does not update the saved high score; only taps in onClickBtn do.
         ScoreCount++;
+        if (ScoreCount > highscore)
+        {
+            highscore = ScoreCount;
+            PlayerPrefs.SetInt("do_hs", ScoreCount);
+        }
         Score.gameObject.GetComponent<Animator>().Play("scoreincrese", -1, 0f);
         Score.text = ScoreCount.ToString();
         chooseRandom();
