@@ -7,21 +7,7 @@ public static partial class Scenes
     static void Aquarium()
     {
         GameUi ui = GameUi.Create("Aquarium", "Guess how full the tank is, in percent, within 3.");
-        aqveriumContraller game = ui.controller.AddComponent<aqveriumContraller>();
-        game.HighscoreText = ui.highscore;
-        game.firstAnimator = ui.firstAnimator;
-        game.Score = ui.score;
-        game.live = ui.lives;
-        game.bar = ui.bar;
-        game.GameOver_Dilogbox = ui.gameOver;
-        game.pause_DilogBox = ui.pause;
-        game.HowToPlay = ui.howToPlay;
-        game.GO_HS = ui.goHighscore;
-        game.GO_S = ui.goScore;
-        game.Level_Comleted = ui.levelCompleted;
-        game.Level_Uncompleted = ui.levelUncompleted;
-        game.Right_Selection = ui.right;
-        game.Wrong_Selection = ui.wrong;
+        aqveriumContraller game = ui.Controller<aqveriumContraller>();
 
         GameObject tank = Build.Image("Tank", ui.game, Build.Sprite("tank"), 0, 100, 300, 400).gameObject;
         game.waterLevel = Build.Image("Water", tank, Build.Sprite("water"));

@@ -7,21 +7,7 @@ public static partial class Scenes
     static void Scrambled()
     {
         GameUi ui = GameUi.Create("Scrambled", "One button holds the word with its letters mixed up; the others hold other letters. Tap the true one.");
-        scrambledController game = ui.controller.AddComponent<scrambledController>();
-        game.HighscoreText = ui.highscore;
-        game.firstAnimator = ui.firstAnimator;
-        game.Score = ui.score;
-        game.live = ui.lives;
-        game.bar = ui.bar;
-        game.GameOver_Dilogbox = ui.gameOver;
-        game.pause_DilogBox = ui.pause;
-        game.HowToPlay = ui.howToPlay;
-        game.GO_HS = ui.goHighscore;
-        game.GO_S = ui.goScore;
-        game.Level_Comleted = ui.levelCompleted;
-        game.Level_Uncompleted = ui.levelUncompleted;
-        game.Right_Selection = ui.right;
-        game.Wrong_Selection = ui.wrong;
+        scrambledController game = ui.Controller<scrambledController>();
 
         game.Questiontext = Build.Text("Word", ui.game, "");
         game.trueValiImage = Build.Text("Verdict", ui.game, "");
