@@ -69,7 +69,7 @@ namespace UnityEngine
         /// <summary>The file the settings live in; by default one per application id in the user's data folder.</summary>
         public static string path
         {
-            get { return file ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "unity3d", Application.identifier, "PlayerPrefs.txt"); }
+            get { return file ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "unity3d", Application.identifier, "PlayerPrefs.txt"); }
             set
             {
                 file = value;
