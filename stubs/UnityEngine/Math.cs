@@ -35,7 +35,6 @@ namespace UnityEngine
     {
         public float x, y, z;
 
-        public static readonly Vector3 zero = new Vector3(0, 0, 0);
         public static readonly Vector3 one = new Vector3(1, 1, 1);
 
         public Vector3(float x, float y, float z)
@@ -94,8 +93,6 @@ namespace UnityEngine
     public struct Quaternion
     {
         public Vector3 eulerAngles;
-
-        public static readonly Quaternion identity = new Quaternion();
 
         public static Quaternion Euler(Vector3 euler)
         {

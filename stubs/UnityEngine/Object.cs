@@ -1,9 +1,7 @@
 // Stand-in for the engine's UnityEngine.Object, GameObject and Component: the scene graph that the scripts
 // walk. Not the engine; only the members the scripts call, behaving as they expect.
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
