@@ -182,7 +182,7 @@ public class scrambledController : MonoBehaviour
                         letterFound = true;
                         for (int k = 0; k < arr.Length; k++)
                         {
-                            if (aToz[rndmFromAtoZ] != arr[k])
+                            if (aToz[rndmFromAtoZ] != Questiontext.text[k])
                             {
                                 itsTrue = true;
                             }
