@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -35,8 +36,8 @@ public static class Host
         Engine.Step(Frame);
     }
 
-    /// <summary>One player's action: "method [argument]", "wait seconds" or "escape". Returns the line
-    /// and the screen after it.</summary>
+    /// <summary>One player's action: "method [argument]", "tap object", "drag object x y", "wait seconds"
+    /// or "escape". Returns the line and the screen after it.</summary>
     public static string Do(string line)
     {
         string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -44,16 +45,18 @@ public static class Host
             return "";
         if (words[0] == "wait")
         {
-            Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
-        }
-        else if (words[0] == "escape")
-        {
-            Input.Press(KeyCode.Escape);
-            Engine.Step(Frame);
+            Wait(Number(words[1]));
         }
         else
         {
-            Call(words[0], words.Length > 1 ? words[1] : null);
+            if (words[0] == "escape")
+                Input.Press(KeyCode.Escape);
+            else if (words[0] == "tap")
+                Tap(words[1]);
+            else if (words[0] == "drag")
+                Drag(words[1], new Vector2(Number(words[2]), Number(words[3])));
+            else
+                Call(words[0], words.Length > 1 ? words[1] : null);
             Engine.Step(Frame);
         }
         return "> " + line.Trim() + "\n" + Screen();
@@ -64,6 +67,50 @@ public static class Host
         int frames = (int)Math.Round(seconds / Frame);
         for (int i = 0; i < frames; i++)
             Engine.Step(Frame);
+    }
+
+    static float Number(string word)
+    {
+        return float.Parse(word, CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>A finger on the active object's button: an interactable one raises the click that the
+    /// scene wires to it, another does nothing.</summary>
+    static void Tap(string name)
+    {
+        GameObject go = GameObject.Find(name);
+        Button button = go == null ? null : go.GetComponent<Button>();
+        if (button == null)
+            Engine.Report("no button on screen is called " + name);
+        else if (button.interactable)
+            button.onClick.Invoke();
+    }
+
+    /// <summary>A finger drags the scroll content of the active object by (x, y) over one frame: the
+    /// object's event trigger hears the drag begin and end, and the scroll rect raises its value change
+    /// with the content's new position.</summary>
+    static void Drag(string name, Vector2 by)
+    {
+        GameObject go = GameObject.Find(name);
+        ScrollRect scroll = go == null ? null : go.GetComponent<ScrollRect>();
+        if (scroll == null)
+        {
+            Engine.Report("nothing on screen that scrolls is called " + name);
+            return;
+        }
+        Raise(go, EventTriggerType.BeginDrag);
+        scroll.content.localPosition += by;
+        scroll.onValueChanged.Invoke(scroll.content.anchoredPosition);
+        Engine.Step(Frame);
+        Raise(go, EventTriggerType.EndDrag);
+    }
+
+    static void Raise(GameObject go, EventTriggerType type)
+    {
+        EventTrigger trigger = go.GetComponent<EventTrigger>();
+        if (trigger != null)
+            foreach (EventTrigger.Entry entry in trigger.triggers.Where(e => e.eventID == type))
+                entry.callback.Invoke(new BaseEventData());
     }
 
     /// <summary>The first component of type T on an object active in the hierarchy.</summary>
@@ -98,8 +145,8 @@ public static class Host
         Engine.Report("nothing on screen answers " + method);
     }
 
-    /// <summary>The scene, the active texts, the images that carry the game, the open dialogs, and
-    /// what the device and ad stand-ins were asked since the last screen.</summary>
+    /// <summary>The scene, the active texts, the images that carry the game, where scroll contents stand,
+    /// the open dialogs, and what the device and ad stand-ins were asked since the last screen.</summary>
     public static string Screen()
     {
         StringBuilder screen = new StringBuilder();
@@ -147,6 +194,9 @@ public static class Host
             if (image.fillAmount < 1)
                 line.AppendFormat(CultureInfo.InvariantCulture, " fill {0:F2}", image.fillAmount);
         }
+        ScrollRect scroll = go.GetComponent<ScrollRect>();
+        if (scroll != null && scroll.content != null)
+            line.AppendFormat(CultureInfo.InvariantCulture, " content at ({0:F0}, {1:F0})", scroll.content.anchoredPosition.x, scroll.content.anchoredPosition.y);
         Animator animator = go.GetComponent<Animator>();
         if (animator != null && animator.enabled && animator.runtimeAnimatorController != null)
             line.Append(" (").Append(animator.runtimeAnimatorController.name).Append(')');

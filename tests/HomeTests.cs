@@ -47,7 +47,7 @@ public class HomeTests
     public void OpeningAGameSavesTheListAndLoadsAfterHalfASecond()
     {
         Home();
-        onClickPanal.panal.contant.anchoredPosition = new Vector2(0, 400);
+        Player.Do("drag List 0 400");
         string screen = Player.Do("onclickpanal 2");
         Assert.Equal("click", HomePage.hp.GetComponent<AudioSource>().played.name);
         Assert.Equal(400, PlayerPrefs.GetFloat("y"));
@@ -58,9 +58,7 @@ public class HomeTests
         Player.Do("wait 0.1");
         Assert.Equal("Colour", SceneManager.GetActiveScene().name);
 
-        Player.Do("backBtn", "wait 1");
-        Assert.Equal("Home", SceneManager.GetActiveScene().name);
-        Assert.Equal(400, onClickPanal.panal.contant.anchoredPosition.y);
+        Assert.Contains("List: content at (0, 400)", Player.Do("backBtn", "wait 1"));
     }
 
     [Fact]
@@ -106,31 +104,23 @@ public class HomeTests
     public void CarouselSnapsToTheNearestPanelWithItsDotAndGoesToAPanel()
     {
         string screen = Home();
-        Assert.Contains("Dot(Clone): #FF8000\n  Dot(Clone): #FF800080\n  Dot(Clone): #FF800080", screen);
+        Assert.Contains("Dot(Clone): #FF8000\n    Dot(Clone): #FF800080\n    Dot(Clone): #FF800080", screen);
         ScrollViewScript carousel = Host.Find<ScrollViewScript>();
         Assert.Equal(new[] { 0f, 700f, 1400f }, System.Array.ConvertAll(carousel.instancePanPrefab, p => p.transform.localPosition.x));
 
-        RectTransform content = (RectTransform)carousel.transform;
-        content.anchoredPosition = new Vector2(-500, 0);
+        Player.Do("drag Carousel -500 0");
         screen = Player.Do("wait 2");
-        Assert.Equal(-700, content.anchoredPosition.x, 0);
-        Assert.Contains("Dot(Clone): #FF800080\n  Dot(Clone): #FF8000\n  Dot(Clone): #FF800080", screen);
-
-        Player.Do("GotoPanal 2", "wait 2");
-        Assert.Equal(-1400, content.anchoredPosition.x, 0);
+        Assert.Contains("Carousel: content at (-700, 0)", screen);
+        Assert.Contains("Dot(Clone): #FF800080\n    Dot(Clone): #FF8000\n    Dot(Clone): #FF800080", screen);
+        Assert.Contains("Carousel: content at (-1400, 0)", Player.Do("GotoPanal 2", "wait 2"));
     }
 
     [Fact]
     public void ListClampsToItsEndsAndTheIntroAnimates()
     {
         Home();
-        RectTransform content = onClickPanal.panal.contant;
-        content.anchoredPosition = new Vector2(0, 2000);
-        Player.Do("scrollStopKaro");
-        Assert.Equal(1040, content.anchoredPosition.y);
-        content.anchoredPosition = new Vector2(0, -50);
-        Player.Do("scrollStopKaro");
-        Assert.Equal(0, content.anchoredPosition.y);
+        Assert.Contains("List: content at (0, 1040)", Player.Do("drag List 0 2000"));
+        Assert.Contains("List: content at (0, 0)", Player.Do("drag List 0 -2000"));
         Assert.Contains("Intro: (home intro)", Player.Do("enter"));
     }
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
@@ -48,6 +49,14 @@ public static partial class Scenes
         GameObject panels = Build.Node("Panels", carousel);
         ScrollViewScript scrollView = panels.AddComponent<ScrollViewScript>();
         scrollView.scrollRect = scrollRect;
+        scrollRect.content = (RectTransform)panels.transform;
+        EventTrigger drag = carousel.AddComponent<EventTrigger>();
+        foreach (EventTriggerType type in new[] { EventTriggerType.BeginDrag, EventTriggerType.EndDrag })
+        {
+            EventTrigger.Entry entry = new EventTrigger.Entry { eventID = type };
+            entry.callback.AddListener(data => scrollView.Scrolling(entry.eventID == EventTriggerType.BeginDrag));
+            drag.triggers.Add(entry);
+        }
         scrollView.instancePanPrefab = new GameObject[3];
         string[] panelTitles = { "Daily brain workout", "Train your memory", "Beat your best" };
         for (int i = 0; i < 3; i++)
@@ -76,6 +85,9 @@ public static partial class Scenes
         clamp.middle = (RectTransform)middle.transform;
         clamp.startXpos = 0;
         clamp.endXPos = 1200;
+        ScrollRect listScroll = list.AddComponent<ScrollRect>();
+        listScroll.content = clamp.rectTrans;
+        listScroll.onValueChanged.AddListener(position => clamp.scrollStopKaro());
 
         GameObject sound = Build.Image("Sound", canvas, null, 300, 500).gameObject;
         Text soundText = Build.Text("Label", sound, "");

@@ -1,5 +1,7 @@
 // Stand-in for the engine's UI components: graphics that hold a colour, texts, images with a clamped fill,
-// buttons and the scroll rect. There is no layout and nothing is drawn.
+// buttons with their click and the scroll rect with its content. There is no layout and nothing is drawn.
+using UnityEngine.Events;
+
 namespace UnityEngine.UI
 {
     public class Graphic : Behaviour
@@ -29,11 +31,14 @@ namespace UnityEngine.UI
     public class Button : Behaviour
     {
         public bool interactable = true;
+        public UnityEvent onClick = new UnityEvent();
     }
 
     public class ScrollRect : Behaviour
     {
         public bool inertia = true;
         public Vector2 velocity;
+        public RectTransform content;
+        public UnityEvent<Vector2> onValueChanged = new UnityEvent<Vector2>();
     }
 }
