@@ -70,7 +70,7 @@ public class GameUi
     }
 
     /// <summary>Adds the game's controller and sets each of its fields that names a shared part, as the
-    /// scene file sets serialized fields by name.</summary>
+    /// scene file sets serialized fields by name. A game that takes no lives shows none.</summary>
     public T Controller<T>() where T : MonoBehaviour, new()
     {
         Dictionary<string, object> parts = new Dictionary<string, object>
@@ -86,6 +86,9 @@ public class GameUi
         foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
             if (parts.TryGetValue(field.Name, out part))
                 field.SetValue(game, part);
+        if (typeof(T).GetField("live") == null)
+            foreach (GameObject life in lives)
+                life.SetActive(false);
         return game;
     }
 }

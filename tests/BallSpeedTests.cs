@@ -25,6 +25,7 @@ public class BallSpeedTests
         Until(y => y < -440);
         string screen = Player.Do("StopBall");
         Assert.Contains("Score: \"10\"", screen);
+        Assert.DoesNotContain("heart", screen);
         Assert.Contains("Label: \"10\" #009933", screen);
         Assert.Contains("\"4 attempts left\"", screen);
         float stopped = ball.localPosition.y;

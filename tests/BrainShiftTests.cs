@@ -30,6 +30,7 @@ public class BrainShiftTests
 
         screen = Player.Do("OnClickBtn " + Answer(screen, even, vowel));
         Assert.Contains("Score: \"1\"", screen);
+        Assert.DoesNotContain("heart", screen);
         Assert.Equal("right", sound.played.name);
         Assert.Equal(1, PlayerPrefs.GetInt("bs_hs"));
         // A second tap within 0.3 s is ignored.

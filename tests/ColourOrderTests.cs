@@ -39,15 +39,20 @@ public class ColourOrderTests
             Assert.Equal(9, Tile.Matches(screen).Count);
             // 3 s of 60 at level 1, of 30 at level 2.
             Assert.Equal(level == 1 ? "0.05" : "0.10", Fill(Player.Do("wait 3")));
-            foreach (string tile in Order(screen))
-                screen = Player.Do("onClickBtn " + tile);
+            string[] order = Order(screen);
+            Assert.DoesNotContain("heart", screen);
+            Assert.DoesNotContain("Score", screen);
+            Player.Do("tap " + order[0]);
+            Assert.DoesNotContain("GameOverDialog", Player.Do("tap " + order[0]));
+            foreach (string tile in order.Skip(1))
+                screen = Player.Do("tap " + tile);
             Assert.Contains("Number: \"" + (level + 1) + "\"", screen);
             Assert.DoesNotContain("GameOverDialog", screen);
             Assert.Equal(level, PlayerPrefs.GetInt("in_hs"));
         }
 
         screen = Player.Do("wait 1.6");
-        Player.Do("onClickBtn " + Order(screen).Last());
+        Player.Do("tap " + Order(screen).Last());
         screen = Player.Do("Skip");
         Assert.Contains("Yours: \"Level : 2\"", screen);
         Assert.Contains("Best: \"Level : 2\"", screen);

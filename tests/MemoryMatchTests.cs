@@ -37,6 +37,7 @@ public class MemoryMatchTests
         Match after = Image(screen);
         screen = Player.Do("OnClickBtn " + Changed(before, after));
         Assert.Contains("Score: \"1\"", screen);
+        Assert.DoesNotContain("heart", screen);
         before = after;
         after = Image(screen);
         screen = Player.Do("OnClickBtn " + (Changed(before, after) + 1) % 3);

@@ -30,15 +30,20 @@ public class NumberOrderTests
             screen = Player.Do("wait 1.6", "wait 1");
             Assert.Equal(Enumerable.Range(1, 16).Select(n => n.ToString("00")),
                 Tile.Matches(screen).Cast<Match>().Select(m => m.Groups[2].Value).OrderBy(n => n));
-            foreach (string tile in Order(screen))
-                screen = Player.Do("onClickBtn " + tile);
+            string[] order = Order(screen);
+            Assert.DoesNotContain("heart", screen);
+            Assert.DoesNotContain("Score", screen);
+            Player.Do("tap " + order[0]);
+            Assert.DoesNotContain("GameOverDialog", Player.Do("tap " + order[0]));
+            foreach (string tile in order.Skip(1))
+                screen = Player.Do("tap " + tile);
             Assert.Contains("Number: \"" + (level + 1) + "\"", screen);
             Assert.DoesNotContain("GameOverDialog", screen);
             Assert.Equal(level, PlayerPrefs.GetInt("int_hs"));
         }
 
         screen = Player.Do("wait 1.6", "wait 1");
-        Player.Do("onClickBtn " + Order(screen).Last());
+        Player.Do("tap " + Order(screen).Last());
         screen = Player.Do("Skip");
         Assert.Contains("Yours: \"Level : 2\"", screen);
         Assert.Contains("Best: \"Level : 2\"", screen);

@@ -8,8 +8,6 @@ public static partial class Scenes
     {
         GameUi ui = GameUi.Create("Cards", "Remember the cards before they turn, then tap the pairs before the time runs out.");
         ChattaiContaller game = ui.Controller<ChattaiContaller>();
-        foreach (GameObject life in ui.lives)
-            life.SetActive(false);
 
         game.Speedofrotation = 0.1f;
         game.LevelNoCircle = Build.Node("LevelNoCircle", ui.game, 0, 400, active: false);

@@ -8,6 +8,7 @@ public static partial class Scenes
     {
         GameUi ui = GameUi.Create("ColourOrder", "Tap the colours from light to dark, or from dark to light, as the words ask, before the time runs out.");
         incrementcolor game = ui.Controller<incrementcolor>();
+        ui.score.gameObject.SetActive(false);
 
         game.statementText = Build.Text("Statement", ui.game, "");
         game.LevelNoCircle = Build.Node("LevelCircle", ui.game, active: false);
@@ -22,7 +23,8 @@ public static partial class Scenes
         {
             game.colours[i] = new Color(0.95f - 0.1f * i, 0.85f - 0.09f * i, 0.6f - 0.06f * i);
             game.btnsImage[i] = Build.Image(i + "", tiles, Build.Sprite("tile"), -150 + 150 * (i % 3), 150 - 150 * (i / 3), 140, 140);
-            game.btnsImage[i].gameObject.AddComponent<Button>();
+            int tile = i;
+            game.btnsImage[i].gameObject.AddComponent<Button>().onClick.AddListener(() => game.onClickBtn(tile));
             Build.Image("Frame", game.btnsImage[i].gameObject, Build.Sprite("tile frame"));
         }
     }

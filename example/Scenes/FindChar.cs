@@ -8,8 +8,6 @@ public static partial class Scenes
     {
         GameUi ui = GameUi.Create("FindChar", "Tap every 9 hidden among the 6s before the time runs out.");
         MMContraler game = ui.Controller<MMContraler>();
-        foreach (GameObject life in ui.lives)
-            life.SetActive(false);
 
         game.fixedchar = '9';
         game.randochar = '6';

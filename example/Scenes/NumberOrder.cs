@@ -8,6 +8,7 @@ public static partial class Scenes
     {
         GameUi ui = GameUi.Create("NumberOrder", "Tap the numbers in increasing or decreasing order, as the words ask, before the time runs out.");
         IncrementOrder game = ui.Controller<IncrementOrder>();
+        ui.score.gameObject.SetActive(false);
 
         game.statementText = Build.Text("Statement", ui.game, "");
         game.LevelNoCircle = Build.Node("LevelCircle", ui.game, active: false);
@@ -19,7 +20,8 @@ public static partial class Scenes
         for (int i = 0; i < 16; i++)
         {
             GameObject tile = Build.Image(i + "", tiles, Build.Sprite("tile"), -225 + 150 * (i % 4), 225 - 150 * (i / 4), 140, 140).gameObject;
-            tile.AddComponent<Button>();
+            int index = i;
+            tile.AddComponent<Button>().onClick.AddListener(() => game.onClickBtn(index));
             Build.Text("Label", tile, "");
         }
     }
