@@ -1,7 +1,5 @@
 using System.Linq;
 using System.Text.RegularExpressions;
-using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class NumberOrderTests
@@ -19,43 +17,8 @@ public class NumberOrderTests
     [Fact]
     public void NumbersInTheAskedOrderAdvanceTheLevelUntilAWrongTapOrTimeout()
     {
-        Player.Open(11);
-        Assert.Contains("HowToPlay: [open]", Player.Do("PlayBtn"));
-        string screen = Player.Do("PlayBtn");
-        Assert.DoesNotContain("HowToPlay", screen);
-        Assert.Contains("Number: \"1\"", screen);
-
-        for (int level = 1; level <= 2; level++)
-        {
-            screen = Player.Do("wait 1.6", "wait 1");
+        OrderGame.Play(11, "int_hs", new[] { "wait 1.6", "wait 1" }, Order, (level, screen) =>
             Assert.Equal(Enumerable.Range(1, 16).Select(n => n.ToString("00")),
-                Tile.Matches(screen).Cast<Match>().Select(m => m.Groups[2].Value).OrderBy(n => n));
-            string[] order = Order(screen);
-            Assert.DoesNotContain("heart", screen);
-            Assert.DoesNotContain("Score", screen);
-            Player.Do("tap " + order[0]);
-            Assert.DoesNotContain("GameOverDialog", Player.Do("tap " + order[0]));
-            foreach (string tile in order.Skip(1))
-                screen = Player.Do("tap " + tile);
-            Assert.Contains("Number: \"" + (level + 1) + "\"", screen);
-            Assert.DoesNotContain("GameOverDialog", screen);
-            Assert.Equal(level, PlayerPrefs.GetInt("int_hs"));
-        }
-
-        screen = Player.Do("wait 1.6", "wait 1");
-        Player.Do("tap " + Order(screen).Last());
-        screen = Player.Do("Skip");
-        Assert.Contains("Yours: \"Level : 2\"", screen);
-        Assert.Contains("Best: \"Level : 2\"", screen);
-
-        screen = Player.Do("retry");
-        Assert.DoesNotContain("GameOverDialog", screen);
-        Assert.Contains("Number: \"1\"", screen);
-        Assert.DoesNotContain("GameOverDialog", Player.Do("wait 1.6", "wait 59"));
-        Assert.Contains("WatchVideo: [open]", Player.Do("wait 1"));
-        Assert.Contains("Yours: \"Level : 0\"", Player.Do("Skip"));
-
-        Player.Do("backBtn", "wait 1");
-        Assert.Equal("Home", SceneManager.GetActiveScene().name);
+                Tile.Matches(screen).Cast<Match>().Select(m => m.Groups[2].Value).OrderBy(n => n)));
     }
 }
