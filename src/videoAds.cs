@@ -125,10 +125,10 @@ internal class videoAds : MonoBehaviour
             LoadingDilog.SetActive(false);
             No_internetDilog.SetActive(true);
         }
-        else if(!GoogleMobileAdsDemoScript.instance.RewardedAds_flag)
+        else
         {
-            StartCoroutine(WaitForVideo());
             LoadingDilog.SetActive(true);
+            StartCoroutine(WaitForVideo());
         }
     }
 
