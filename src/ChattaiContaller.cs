@@ -157,6 +157,11 @@ public class ChattaiContaller : MonoBehaviour
         for (int i = 0; i < SubMatrix.Length; i++)
         {
             SubMatrix[i].SetActive(false);
+            // Cards of pairs found on a level left unfinished come back, so MakeLevel finds every one.
+            for (int card = 0; card < SubMatrix[i].transform.childCount; card++)
+            {
+                SubMatrix[i].transform.GetChild(card).gameObject.SetActive(true);
+            }
         }
         if (Level_No == 1)
         {

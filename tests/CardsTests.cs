@@ -39,6 +39,14 @@ public class CardsTests
 
         // Level 2: six cards, three seconds to watch and twelve to play.
         Player.Do("wait 1.3");
+        int[][] six = Pairs(6);
+        Assert.Equal(3, six.Length);
+        // A pair found, a level back and on again: the six cards are all dealt anew.
+        Player.Do("wait 3", "Click_on_card " + six[0][0], "Click_on_card " + six[0][1], "wait 0.2");
+        Assert.Contains("Score: \"1\"", Player.Do("Play_Priveous_Level", "wait 1.5"));
+        pairs = Pairs(4);
+        Player.Do("wait 3", "Click_on_card " + pairs[0][0], "Click_on_card " + pairs[0][1]);
+        Player.Do("Click_on_card " + pairs[1][0], "Click_on_card " + pairs[1][1], "wait 2.6");
         Assert.Equal(3, Pairs(6).Length);
         Assert.DoesNotContain("GameOverDialog", Player.Do("wait 14.8"));
         Assert.Contains("GameOverDialog: [open]", Player.Do("wait 0.2"));
