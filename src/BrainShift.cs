@@ -348,6 +348,10 @@ public class BrainShift : MonoBehaviour
         GoogleMobileAdsDemoScript.instance.show_banner();
         HomePage.hp.counterForRety();
         chooseEvenORodd();
+        // The new rules are shown, and the streaks that hide or show them start again.
+        ShowStatement(true);
+        trueCounter = 0;
+        falseCounter = 0;
         gameObject.GetComponent<AudioSource>().clip = Level_Comleted;
         gameObject.GetComponent<AudioSource>().Play();
         TimeStart = true;

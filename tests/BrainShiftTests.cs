@@ -53,7 +53,16 @@ public class BrainShiftTests
         Assert.Contains("Statement0", screen);
         Assert.Contains("Statement1", screen);
 
-        Assert.DoesNotContain("GameOverDialog", Player.Do("wait 58"));
+        for (int i = 0; i < 4; i++)
+            screen = Player.Do("wait 0.3", "OnClickBtn " + Answer(screen, even, vowel));
+        Assert.DoesNotContain("Statement", screen);
+        Assert.DoesNotContain("GameOverDialog", Player.Do("wait 56.5"));
         Assert.Contains("GameOverDialog: [open]", Player.Do("wait 1"));
+        // Retry deals new rules and shows them, and one right answer does not hide them again.
+        screen = Player.Do("retry");
+        Assert.Contains("Statement1", screen);
+        even = screen.Contains("Statement0: \"Is The Number Is Even?\"");
+        vowel = screen.Contains("Statement1: \"Is The Character Is a Vowel?\"");
+        Assert.Contains("Statement1", Player.Do("OnClickBtn " + Answer(screen, even, vowel)));
     }
 }
