@@ -20,11 +20,11 @@ public class scrollStop : MonoBehaviour
     {
         if (rectTrans.anchoredPosition.y > endXPos)
         {
-            rectTrans.anchoredPosition = new Vector2(rectTrans.position.x, endXPos);
+            rectTrans.anchoredPosition = new Vector2(rectTrans.anchoredPosition.x, endXPos);
         }
         if (rectTrans.anchoredPosition.y < startXpos)
         {
-            rectTrans.anchoredPosition = new Vector2(rectTrans.position.x, startXpos);
+            rectTrans.anchoredPosition = new Vector2(rectTrans.anchoredPosition.x, startXpos);
         }
     }
 }

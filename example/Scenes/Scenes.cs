@@ -40,7 +40,8 @@ public static partial class Scenes
     /// <summary>Build 1: the menu with its sound button, carousel, game list, settings and exit dialogs.</summary>
     static void Home()
     {
-        GameObject canvas = Build.Node("Home", null);
+        // A screen-space canvas stands with its centre at the middle of a 720 x 1280 screen.
+        GameObject canvas = Build.Node("Home", null, 360, 640);
         GameObject prefabs = Build.Node("Prefabs", canvas, active: false);
         Build.Text("Title", canvas, "Brain games");
 
