@@ -17,6 +17,7 @@ public class ScrambledTests
     {
         string word = Sorted(Regex.Match(screen, "Word: \"(\\w+)\"").Groups[1].Value);
         MatchCollection labels = Regex.Matches(screen, "Label: \"(\\w+)\"");
+        Assert.Single(labels, label => Sorted(label.Groups[1].Value) == word);
         int right = 0;
         while (Sorted(labels[right].Groups[1].Value) != word)
             right++;
@@ -30,19 +31,21 @@ public class ScrambledTests
         Assert.Contains("HowToPlay: [open]", Player.Do("PlayGame"));
         string screen = Player.Do("PlayGame");
         Assert.DoesNotContain("HowToPlay", screen);
-        screen = Player.Do("OnClick " + Right(screen));
-        Assert.Contains("Score: \"1\"", screen);
-        Assert.Equal(1, PlayerPrefs.GetInt("sc_hs"));
+        // A thousand questions, each with one true anagram: a distractor never gets the word's letters back.
+        for (int question = 0; question < 1000; question++)
+            screen = Player.Do("OnClick " + Right(screen));
+        Assert.Contains("Score: \"1000\"", screen);
+        Assert.Equal(1000, PlayerPrefs.GetInt("sc_hs"));
         for (int life = 3; life > 0; life--)
         {
             screen = Player.Do("OnClick " + (Right(screen) + 1) % 4);
             Assert.Contains("Life" + life + ": <heart> (life lost)", screen);
         }
-        Assert.Contains("Score: \"1\"", screen);
+        Assert.Contains("Score: \"1000\"", screen);
         Assert.Contains("GameOverDialog: [open]", screen);
         screen = Player.Do("Skip");
-        Assert.Contains("Best: \"Score : 1\"", screen);
-        Assert.Contains("Yours: \"Score : 1\"", screen);
+        Assert.Contains("Best: \"Score : 1000\"", screen);
+        Assert.Contains("Yours: \"Score : 1000\"", screen);
 
         screen = Player.Do("Retry");
         Assert.DoesNotContain("GameOverDialog", screen);
