@@ -286,6 +286,9 @@ public class DoNotTouchContraller : MonoBehaviour
         gameObject.GetComponent<AudioSource>().clip = Level_Comleted;
         gameObject.GetComponent<AudioSource>().Play();
         GameOver_Dilogbox.SetActive(false);
+        // A point or a digit still pending from the last game would run on into the new one.
+        StopAllCoroutines();
+        Stop_Click = false;
         // Makelevel already resets lives to 3, so the CheckGameOver after it only refreshes the
         // life icons.
         Makelevel();
