@@ -254,8 +254,8 @@ public class BallSpeedContraller : MonoBehaviour
         lastNumber.GetComponentInChildren<Text>().color = new Color(0, 0, 0);
         Stop = false;
         GameOver_Dilogbox.SetActive(false);
-        totalAttempt = 1;
-        attemptText.text = "1 attempts left";
+        totalAttempt = totalAttempt + 1;
+        attemptText.text = totalAttempt.ToString() + " attempts left";
         gameObject.transform.localPosition = upper.transform.localPosition;
         targat = bottom.localPosition.y;
     }
