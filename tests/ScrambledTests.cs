@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -16,12 +18,8 @@ public class ScrambledTests
     static int Right(string screen)
     {
         string word = Sorted(Regex.Match(screen, "Word: \"(\\w+)\"").Groups[1].Value);
-        MatchCollection labels = Regex.Matches(screen, "Label: \"(\\w+)\"");
-        Assert.Single(labels, label => Sorted(label.Groups[1].Value) == word);
-        int right = 0;
-        while (Sorted(labels[right].Groups[1].Value) != word)
-            right++;
-        return right;
+        List<Match> labels = Regex.Matches(screen, "Label: \"(\\w+)\"").ToList();
+        return labels.IndexOf(Assert.Single(labels, label => Sorted(label.Groups[1].Value) == word));
     }
 
     [Fact]
