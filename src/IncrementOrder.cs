@@ -182,7 +182,7 @@ public class IncrementOrder : MonoBehaviour
                 TimeStart = true;
                 // These coroutines start after StopAllCoroutines at the top of MakeLevel, so they
                 // survive it. They would be stopped by the next MakeLevel call.
-                for(int i=0;i<16;i++){
+                for(int i=0;i<maxlimit;i++){
                     Debug.Log("MARKER                       MARKER");
 
                     Color c = Color.white;
@@ -202,9 +202,9 @@ public class IncrementOrder : MonoBehaviour
 
             IEnumerator makebox(int i)
             {
-                // Tiles fade in row by row on a 4-wide grid. i / sqrt(16) gives the row, so tiles
+                // Tiles fade in row by row on a 4-wide grid. i / sqrt(maxlimit) gives the row, so tiles
                 // 0-3 appear after 0.2 s, 4-7 after 0.4 s, 8-11 after 0.6 s and 12-15 after 0.8 s.
-                yield return new WaitForSeconds(((int)(i/Mathf.Sqrt(16)) + 1) / 5f);
+                yield return new WaitForSeconds(((int)(i/Mathf.Sqrt(maxlimit)) + 1) / 5f);
                 GameObject.Find(i + "").GetComponent<Image>().DOColor(Color.white, 0.5f);
                 GameObject.Find(i + "").GetComponentInChildren<Text>().DOColor(new Color(0.2392f, 0.0941f, 0.0078f), 0.5f);
             }
