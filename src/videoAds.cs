@@ -20,10 +20,6 @@ internal class videoAds : MonoBehaviour
     private float targetTime;
     private float Maxtime;
 
-    public videoAds()
-    {
-    }
-
     private void Start()
     {
         instance = this;
