@@ -53,7 +53,7 @@ public class ScrollViewScript : MonoBehaviour
             else
             {
                 // Even count: e.g. 4 panels, gap 40 gives -60, -20, 20, 60.
-                dotIt.GetComponent<RectTransform>().anchoredPosition = new Vector3(-gapeBWdots * (((float)instancePanPrefab.Length + 1f) / 2 - j - 1),  yPosiOfDots);
+                dotIt.GetComponent<RectTransform>().anchoredPosition = new Vector3(-gapeBWdots * ((instancePanPrefab.Length + 1f) / 2 - j - 1),  yPosiOfDots);
             }
 
             dots.Add(dotIt);
