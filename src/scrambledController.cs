@@ -135,7 +135,7 @@ public class scrambledController : MonoBehaviour
     /// </summary>
     void MakeScambledSplalling()
     {
-        char[] arr = spellings[RndmSpelingID].ToString().ToCharArray();
+        char[] arr = spellings[RndmSpelingID].ToCharArray();
         for (int i = 0; i < Questiontext.text.Length; i++)
         {
             char temp;
